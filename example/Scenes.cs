@@ -2,6 +2,8 @@
 // the components they get, as a scene made in the Unity editor would; Load then starts them.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
+using UnitySampleAssets.Vehicles.Car;
 
 public static class Scenes {
 
@@ -11,7 +13,10 @@ public static class Scenes {
 	/// </summary>
 	public static void Load (string name) {
 		Action build = null;
+		int level;
 		if (name == "MainMenu") build = MainMenu;
+		if (name == "LoadingScreen") build = LoadingScreen;
+		if (name.StartsWith("GamePlay") && int.TryParse(name.Substring(8), out level)) build = GamePlay;
 		if (build == null) {
 			Console.WriteLine("No scene " + name);
 			return;
@@ -64,5 +69,33 @@ public static class Scenes {
 		foreach (string name in new string[] { "_levelNumber", "_score", "_steering", "_steeringCost", "_engine", "_engineCost", "_fuel", "_fuelCost", "_brake", "_brakeCost" }) {
 			new GameObject(name).AddComponent<tk2dTextMesh>();
 		}
+	}
+
+	static void LoadingScreen () {
+		new GameObject("LoadingScreen").AddComponent<LoadingScreenUI>();
+	}
+
+	/// <summary>
+	/// A race: the player's car with its nitro flame, the camera, and the touch controls.
+	/// </summary>
+	static void GamePlay () {
+		GameObject player = new GameObject("Player");
+		player.AddComponent<CarController>();
+		GameObject nos = new GameObject("Nos");
+		nos.transform.parent = player.transform;
+		nos.AddComponent<AudioSource>();
+		new GameObject("GameManager").AddComponent<GameManager>().targetPlayer = player;
+		GameObject camera = new GameObject("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<MotionBlur>();
+		new GameObject("sliderNos").AddComponent<Slider>();
+		new GameObject("Accelerator").AddComponent<AxisTouchButton>();
+		GameObject tilt = new GameObject("TiltInput");
+		new GameObject("Left").AddComponent<LeftControlUI>().TiltInput = tilt;
+		new GameObject("Right").AddComponent<RightControlUI>().TiltInput = tilt;
+		NosControlUI nitro = new GameObject("Nitro").AddComponent<NosControlUI>();
+		nitro.nosStartClip = new AudioClip("nosStart", 0.5f);
+		nitro.nosBoostClip = new AudioClip("nosBoost", 2f);
+		nitro.nosOverClip = new AudioClip("nosOver", 1f);
 	}
 }

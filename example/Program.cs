@@ -36,12 +36,12 @@ public static class Program {
 		float seconds;
 		KeyCode key;
 		GameObject target;
+		PropertyInfo property;
 		if (verb == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 			Clock.Advance(seconds);
 		} else if (verb == "key" && Enum.TryParse(rest, out key)) {
 			Input.held = key;
-		} else if (verb == "set" && words.Length == 2 && typeof(Preferences).GetProperty(words[0]) != null) {
-			PropertyInfo property = typeof(Preferences).GetProperty(words[0]);
+		} else if (verb == "set" && words.Length == 2 && (property = typeof(Preferences).GetProperty(words[0])) != null) {
 			property.SetValue(Preferences.Instance, Convert.ChangeType(words[1], property.PropertyType, CultureInfo.InvariantCulture), null);
 		} else if (verb == "load" && rest != "") {
 			Scenes.Load(rest);
@@ -83,7 +83,8 @@ public static class Program {
 			if (c is tk2dButton || c is MotionBlur) line += ", " + c.GetType().Name + " enabled " + ((Behaviour)c).enabled;
 			if (c is Slider) line += ", value " + ((Slider)c).value;
 			if (c is AxisTouchButton) line += ", axis " + ((AxisTouchButton)c).axis;
-			if (c is AudioSource) line += ", clip " + (((AudioSource)c).clip ? ((AudioSource)c).clip.name : "none") + ", loop " + ((AudioSource)c).loop;
+			AudioSource audio = c as AudioSource;
+			if (audio) line += ", clip " + (audio.clip ? audio.clip.name : "none") + ", loop " + audio.loop;
 			CarController car = c as CarController;
 			if (car) line += ", MaxSpeed " + car.MaxSpeed + ", MaxTorque " + car.MaxTorque + ", downForce " + car.advanced.downForce;
 		}

@@ -98,8 +98,8 @@ public class MainMenuUI : MonoBehaviour {
 
 	public static void ResetAnimatedButtons(){
 		// Puts the store button at y = 3 so that AnimateButtons can slide it down into view.
-		Vector3 video_pos = new Vector3(GameObject.Find("_store_btn").transform.position.x, 3.0f, GameObject.Find("_store_btn").transform.position.z);
-		GameObject.Find("_store_btn").transform.position = video_pos;
+		Vector3 storePos = new Vector3(GameObject.Find("_store_btn").transform.position.x, 3.0f, GameObject.Find("_store_btn").transform.position.z);
+		GameObject.Find("_store_btn").transform.position = storePos;
 	}
 	public static void AnimateButtons(){
 		// Final resting height of the store button; it must match the scene layout.

@@ -8,8 +8,7 @@ public class MainMenuUI : MonoBehaviour {
 	void Start () {
 		
 		ResetAnimatedButtons();
-		tk2dTextMesh levelNumber;
-		levelNumber = GameObject.Find("_levelNumber").GetComponent<tk2dTextMesh>();
+		tk2dTextMesh levelNumber = GameObject.Find("_levelNumber").GetComponent<tk2dTextMesh>();
 		levelNumber.text = Preferences.Instance.Level + "";
 		
 		ConsoliAds.Instance.ShowBanner();

@@ -125,8 +125,7 @@ public class NosControlUI : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
 				sliderNos.value--;
 
 				if (sliderNos.value <= 0) {				
-						PointerEventData data = null;
-						OnPointerUp (data);
+						OnPointerUp (null);
 				}
 		}
 }
